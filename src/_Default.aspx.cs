@@ -77,9 +77,8 @@ public partial class _Default : System.Web.UI.Page
         if (!String.IsNullOrEmpty(form["fd_sexo"]))
         {
         }
-        // Runs on every request, postbacks included, so each load queries again and resets the
-        // session copy before any page change is handled.
-        FillGrd();
+        if (!IsPostBack)
+            FillGrd();
 
     }
 }
