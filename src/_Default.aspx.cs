@@ -24,18 +24,24 @@ public partial class _Default : System.Web.UI.Page
         // without changing the grid markup breaks binding for that column.
         string query = "select username as txtName, email as Tipo_Identificador,user_id as identificador,last_login as fuente from users";
         conn.Open();
-        SqlDataAdapter adapter = new SqlDataAdapter(query, conn);
-        DataSet ds = new DataSet();
-        adapter.Fill(ds, "Table");
-        // NewPage rebinds from this copy instead of querying again; if the session entry is
-        // missing, paging shows an empty DataSet.
-        Session["tempds"] = ds; //para el paginado de la grid;
-        grdHomonimos.DataSource = ds;
-        // A fresh fill always starts at the first page, so an old page index never points past the
-        // new rows.
-        grdHomonimos.CurrentPageIndex = 0;
-        grdHomonimos.DataBind();
-        conn.Close();
+        try
+        {
+            SqlDataAdapter adapter = new SqlDataAdapter(query, conn);
+            DataSet ds = new DataSet();
+            adapter.Fill(ds, "Table");
+            // NewPage rebinds from this copy instead of querying again; if the session entry is
+            // missing, paging shows an empty DataSet.
+            Session["tempds"] = ds; //para el paginado de la grid;
+            grdHomonimos.DataSource = ds;
+            // A fresh fill always starts at the first page, so an old page index never points past the
+            // new rows.
+            grdHomonimos.CurrentPageIndex = 0;
+            grdHomonimos.DataBind();
+        }
+        finally
+        {
+            conn.Close();
+        }
        
     }
     protected  void NewPage(object source, DataGridPageChangedEventArgs e)
